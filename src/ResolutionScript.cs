@@ -11,24 +11,23 @@ class ResolutionScript : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		// Both sides use integer division, so each constant ratio below evaluates to 1.
-		if(Screen.currentResolution.width / Screen.currentResolution.height == (480 / 270) )
+		if((float)Screen.currentResolution.width / Screen.currentResolution.height == (480f / 270f) )
 		{
 			Camera.main.aspect = 16f / 9f;
 		}
-		else if(Screen.currentResolution.width / Screen.currentResolution.height == (640 / 480) )
+		else if((float)Screen.currentResolution.width / Screen.currentResolution.height == (640f / 480f) )
 		{
 			Camera.main.aspect = 40f / 30f;
 		}
-		else if(Screen.currentResolution.width / Screen.currentResolution.height == (768 / 480) )
+		else if((float)Screen.currentResolution.width / Screen.currentResolution.height == (768f / 480f) )
 		{
 			Camera.main.aspect = 16f / 10f;
 		}
-		else if(Screen.currentResolution.width / Screen.currentResolution.height == (480 / 288) )
+		else if((float)Screen.currentResolution.width / Screen.currentResolution.height == (480f / 288f) )
 		{
 			Camera.main.aspect = 15f / 10f;
 		}
-		else if(Screen.currentResolution.width / Screen.currentResolution.height == (2048 / 1536) )
+		else if((float)Screen.currentResolution.width / Screen.currentResolution.height == (2048f / 1536f) )
 		{
 			Camera.main.aspect = 50f / 30f;
 		}

@@ -1,0 +1,49 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The engine's state is static: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts from empty prefs and drives the start program's scenes through its commands,
+/// reading what it prints.
+/// </summary>
+public abstract class GameTest
+{
+	static GameTest()
+	{
+		Environment.SetEnvironmentVariable("PREFS", Path.Combine(Path.GetTempPath(), "bunker-tests-prefs.txt"));
+		Scenes.Register();
+	}
+
+	readonly StringWriter output = new StringWriter();
+
+	protected GameTest()
+	{
+		PlayerPrefs.DeleteAll();
+		Time.timeScale = 1f;
+		Console.SetOut(output);
+	}
+
+	/// <summary>Runs the commands and returns what they printed.</summary>
+	protected string Run(params string[] commands) => Printed(() =>
+	{
+		foreach (string command in commands)
+			Program.Run(command);
+	});
+
+	/// <summary>Calls the action and returns what it printed.</summary>
+	protected string Printed(Action action)
+	{
+		int start = output.GetStringBuilder().Length;
+		action();
+		return output.ToString().Substring(start);
+	}
+
+	protected static GameObject Find(string name) => Engine.objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
+
+	protected static string SpriteOf(string name) => Find(name).GetComponent<SpriteRenderer>().sprite.name;
+}
