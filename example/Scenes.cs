@@ -11,6 +11,8 @@ public static class Scenes
 	public static void Register()
 	{
 		Engine.Scenes["Menu"] = Menu;
+		Engine.Scenes["GunShop"] = GunShop;
+		Engine.Scenes["BunkerShop"] = BunkerShop;
 	}
 
 	static GameObject Obj(string name, Transform parent = null, float x = 0f, float y = 0f, string sprite = null, bool collider = false)
@@ -98,5 +100,80 @@ public static class Scenes
 		Obj("Next", helpPanel, 3f, -3f, "next", true);
 		Obj("Close", helpPanel, 3f, 3f, "close", true);
 		With<HelpButtonScript>(Obj("button_Help", null, 6f, -4f, "button_help", true)).help = helpPanel;
+	}
+
+	/// <summary>The money at the top left of a shop.</summary>
+	static void UserMoney()
+	{
+		var money = With<UserMoneyScript>(Obj("UserMoney", null, -8f, 4.5f));
+		money.number = Row("Money", money.transform, 7, 0.5f, 0f, 0.4f, "blank");
+		money.image = Digits();
+	}
+
+	static void GunShop()
+	{
+		Base();
+		var guns = With<WeaponManagerScript>(Obj("GunList"));
+		Row("G", guns.transform, 5, -7f, 3f, 1.5f, "gun_icon", true);
+		var bought = With<BoughtControlScript>(Obj("BoughtMarks"));
+		bought.checkBought = Row("Bought", bought.transform, 5, -7f, 2.2f, 1.5f, "blank");
+		bought.checkSprite = Sprites("bought", "not_bought");
+		var equipped = With<CheckControlScript>(Obj("EquippedMarks"));
+		equipped.check = Row("Equipped", equipped.transform, 5, -7f, 3.8f, 1.5f, "blank");
+		equipped.checkSprite = Sprites("equipped", "not_equipped");
+
+		var content = With<GunContentScript>(Obj("GunContent"));
+		guns.gunContent = content.transform;
+		content.gunDisplay = Obj("GunDisplay", content.transform, 4f, 2f, "blank").transform;
+		content.gunDisplaySprite = Sprites("gun1", "gun2", "gun3", "gun4", "gun5");
+
+		var price = With<GunMoneyScript>(Obj("GunPrice", null, 2f, 0f));
+		price.number = Row("Price", price.transform, 7, 0f, 0f, 0.4f, "blank");
+		price.image = Digits();
+		price.btnBuy = Obj("button_Buy", null, 2f, -3f, "blank", true).transform;
+		price.btnEquip = Obj("button_Equip", null, 5f, -3f, "blank", true).transform;
+		price.btnBuySprite = Sprites("button_buy", "button_upgrade", "button_max");
+		price.btnEquipSprite = Sprites("button_equip", "button_equip_off");
+
+		var stars = With<GunStarScript>(Obj("GunStars"));
+		stars.star = Row("Star", stars.transform, 5, 2f, 1f, 0.5f, "blank");
+		stars.starSprite = Sprites("star_on", "star_off");
+
+		var damage = With<GunDamageBarScript>(Obj("DamageBar", null, -6f, -1f));
+		(damage.greenBar, damage.anchor, damage.redBar) = Bar(damage.transform);
+		var rate = With<GunRateBarScript>(Obj("RateBar", null, -6f, -2f));
+		(rate.greenBar, rate.anchor, rate.redBar) = Bar(rate.transform);
+
+		UserMoney();
+	}
+
+	static (Transform, Transform, Transform) Bar(Transform bar) =>
+		(Obj("GreenBar", bar, 0.5f, 0f, "bar_green").transform, Obj("Anchor", bar).transform, Obj("RedBar", bar, 0.5f, 0f, "bar_red").transform);
+
+	static void BunkerShop()
+	{
+		Base();
+		var bunkers = With<BunkerManagerScript>(Obj("BunkerList"));
+		Row("B", bunkers.transform, 5, -7f, 3f, 1.5f, "bunker_icon", true);
+		var equipped = With<CheckControlBunkerScript>(Obj("EquippedMarks"));
+		equipped.check = Row("Equipped", equipped.transform, 5, -7f, 3.8f, 1.5f, "blank");
+		equipped.checkSprite = Sprites("equipped", "not_equipped");
+
+		var display = With<BunkerDisplayScript>(Obj("BunkerContent"));
+		bunkers.BunkerContent = display.transform;
+		display.bunkerDisplay = Obj("BunkerDisplay", display.transform, 4f, 2f, "blank").transform;
+		display.bunkerDisplaySprite = Sprites("bunker1", "bunker2", "bunker3", "bunker4", "bunker5");
+
+		var hp = With<BunkerHPDisplayScript>(Obj("BunkerHP", null, 2f, 0f));
+		hp.number = Row("HP", hp.transform, 7, 0f, 0f, 0.4f, "blank");
+		hp.image = Digits();
+
+		var price = With<BunkerMoneyScript>(Obj("BunkerPrice", null, 2f, -1.5f));
+		price.number = Row("Price", price.transform, 7, 0f, 0f, 0.4f, "blank");
+		price.image = Digits();
+		price.btnUpgrade = Obj("button_Upgrade", null, 3f, -3f, "blank", true).transform;
+		price.btnSprite = Sprites("button_buy", "button_owned");
+
+		UserMoney();
 	}
 }

@@ -46,4 +46,18 @@ public abstract class GameTest
 	protected static GameObject Find(string name) => Engine.objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
 
 	protected static string SpriteOf(string name) => Find(name).GetComponent<SpriteRenderer>().sprite.name;
+
+	/// <summary>The number drawn by the digit sprites of the object's children; blank places add nothing.</summary>
+	protected static string Number(string name)
+	{
+		Transform places = Find(name).transform;
+		return string.Concat(Enumerable.Range(0, places.childCount).Select(i => places.GetChild(i).GetComponent<SpriteRenderer>().sprite.name.Replace("digit", "").Replace("blank", "")));
+	}
+
+	/// <summary>The sprites of the object's children, space-separated.</summary>
+	protected static string Marks(string name)
+	{
+		Transform marks = Find(name).transform;
+		return string.Join(" ", Enumerable.Range(0, marks.childCount).Select(i => marks.GetChild(i).GetComponent<SpriteRenderer>().sprite.name));
+	}
 }
