@@ -34,6 +34,9 @@ public class GameManager : MonoBehaviour {
 		if (!PlayerPrefs.HasKey(Constant.CurrentMission))
 		{
 			PlayerPrefs.SetInt(Constant.CurrentMission, 1);
+		}
+		if (!PlayerPrefs.HasKey(Constant.SavedWeaponLevel))
+		{
 			PlayerPrefs.SetString(Constant.SavedWeaponLevel, "10000");
 		}
 

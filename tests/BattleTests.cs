@@ -6,15 +6,6 @@ using Xunit;
 
 public class BattleTests : GameTest
 {
-	/// <summary>Chooses a mission on the mission screen and plays it, with the army's waits and flights seeded.</summary>
-	void StartBattle(string mission = "M1")
-	{
-		UnityEngine.Random.InitState(1);
-		Run("load Missions", "tap " + mission, "tap button_Play");
-	}
-
-	static GameObject[] Enemies(string tag) => GameObject.FindGameObjectsWithTag(tag);
-
 	static HealthScript Bunker => Find("Bunker").GetComponent<HealthScript>();
 
 	static void RunUntil(Func<bool> done, float seconds)

@@ -43,6 +43,15 @@ public abstract class GameTest
 		return output.ToString().Substring(start);
 	}
 
+	/// <summary>Chooses a mission on the mission screen and plays it, with the army's waits and flights seeded.</summary>
+	protected void StartBattle(string mission = "M1")
+	{
+		UnityEngine.Random.InitState(1);
+		Run("load Missions", "tap " + mission, "tap button_Play");
+	}
+
+	protected static GameObject[] Enemies(string tag) => GameObject.FindGameObjectsWithTag(tag);
+
 	protected static GameObject Find(string name) => Engine.objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
 
 	protected static string SpriteOf(string name) => Find(name).GetComponent<SpriteRenderer>().sprite.name;
