@@ -112,13 +112,13 @@ namespace UnityEngine
 			}
 		}
 
-		internal static IEnumerable<Collider2D> Colliders() =>
+		internal static Collider2D[] Colliders() =>
 			objects.Select(o => o.GetComponent<Collider2D>()).Where(c => c != null && c.Live).ToArray();
 
 		/// <summary>Sends OnTriggerEnter2D to both objects of each pair of colliders that has begun to overlap.</summary>
 		static void Triggers()
 		{
-			Collider2D[] colliders = Colliders().ToArray();
+			Collider2D[] colliders = Colliders();
 			var now = new HashSet<(Collider2D, Collider2D)>();
 			for (int i = 0; i < colliders.Length; i++)
 				for (int j = i + 1; j < colliders.Length; j++)

@@ -41,6 +41,6 @@ namespace UnityEngine
 		public Collider2D collider2D => GetComponent<Collider2D>();
 
 		public static GameObject[] FindGameObjectsWithTag(string tag) =>
-			Engine.objects.Where(o => !o.destroyed && o.tag == tag && o.activeInHierarchy).ToArray();
+			Engine.objects.Where(o => o.tag == tag && o.activeInHierarchy).ToArray();
 	}
 }

@@ -32,7 +32,7 @@ namespace UnityEngine
 		public float aspect = (float)Screen.currentResolution.width / Screen.currentResolution.height;
 
 		public static Camera main =>
-			Engine.objects.Where(o => !o.destroyed && o.tag == "MainCamera" && o.activeInHierarchy).Select(o => o.GetComponent<Camera>()).FirstOrDefault();
+			Engine.objects.Where(o => o.tag == "MainCamera" && o.activeInHierarchy).Select(o => o.GetComponent<Camera>()).FirstOrDefault();
 
 		public Ray ScreenPointToRay(Vector3 point)
 		{
