@@ -198,8 +198,8 @@ public static class Scenes
 
 		for (int i = 1; i <= 10; i++)
 			MissionButton("M" + i, (Mission)i, MissionType.MainMission, -7.5f + (i - 1) % 5 * 2f, i <= 5 ? 2.5f : 0.5f, content.transform);
-		MissionButton("Mission_Time", Mission.Mission1, MissionType.TimeMission, -6f, -3f, content.transform);
-		MissionButton("Mission_Support", Mission.Mission1, MissionType.SupportMission, -2f, -3f, content.transform);
+		MissionButton("Mission_Time", 0, MissionType.TimeMission, -6f, -3f, content.transform);
+		MissionButton("Mission_Support", 0, MissionType.SupportMission, -2f, -3f, content.transform);
 	}
 
 	static void MissionButton(string name, Mission number, MissionType type, float x, float y, Transform content)

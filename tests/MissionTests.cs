@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -26,7 +27,10 @@ public class MissionTests : GameTest
 	public void ChoosingAMainMissionShowsItsStarsLabelAndReward()
 	{
 		PlayerPrefs.SetInt("CurrentMission", 10);
-		Run("load Missions", "tap M5");
+		PlayerPrefs.SetInt("SoundEnable", 1);
+		Run("load Missions");
+		Assert.Single(Regex.Matches(Run("tap M1"), "sound: click"));
+		Run("tap M5");
 		Assert.Equal("star_on star_on star_on star_off star_off", Marks("MissionStars"));
 		Assert.Equal("label_main", SpriteOf("MissionLabel"));
 		Assert.Equal("2200", Number("Reward"));
