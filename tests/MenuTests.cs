@@ -75,6 +75,7 @@ public class MenuTests : GameTest
 	[InlineData(1920, 1080, 16f / 9f)]
 	[InlineData(1024, 768, 40f / 30f)]
 	[InlineData(1280, 800, 16f / 10f)]
+	[InlineData(800, 480, 15f / 10f)]
 	public void CameraAspectFollowsTheScreen(int width, int height, float aspect)
 	{
 		Screen.currentResolution = new Resolution { width = width, height = height };
