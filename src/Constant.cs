@@ -17,8 +17,7 @@ public class Constant {
 
 	public const int RateMoneyTimeMission = 5;
 	/// <summary>
-	/// Support missions pay a quarter of the mission money. MissionManager divides by literal 4 and
-	/// 5 rather than these values.
+	/// Support missions pay a quarter of the mission money.
 	/// </summary>
 	public const int RateMoneySupportMission = 4;
 	public const int MaxDam = 80;

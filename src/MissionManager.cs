@@ -69,7 +69,7 @@ public class MissionManager : MonoBehaviour {
 			{
 				SoundControlScript.Instance.MakeClickSound();
 				
-				currentMissionMoney = Constant.MisionMoney[TempUserData.Instance.MainMission-1]/5;
+				currentMissionMoney = Constant.MisionMoney[TempUserData.Instance.MainMission-1]/Constant.RateMoneyTimeMission;
 				currentMissionNum = TempUserData.Instance.MainMission;
 				currentMissionStar = Constant.MisionDifficult[TempUserData.Instance.MainMission-1];
 				// supportLabel tells the mission content which mode was chosen: 0 for main, 1 for
@@ -88,7 +88,7 @@ public class MissionManager : MonoBehaviour {
 			{
 				SoundControlScript.Instance.MakeClickSound();
 				
-				currentMissionMoney = Constant.MisionMoney[TempUserData.Instance.MainMission-1]/4;
+				currentMissionMoney = Constant.MisionMoney[TempUserData.Instance.MainMission-1]/Constant.RateMoneySupportMission;
 				currentMissionNum = TempUserData.Instance.MainMission ;
 				currentMissionStar = Constant.MisionDifficult[TempUserData.Instance.MainMission-1];
 				supportLabel = 2;
