@@ -22,7 +22,7 @@ public class CannonFireScript : MonoBehaviour {
 	void Start () {		
 		// At 0.3 seconds per shot, any shots scheduled after 1.7 seconds never appear because the
 		// object is gone by then.
-		Destroy (this.gameObject, 1.7f);
+		Destroy (this.gameObject, Constant.SupportDestroyBomArea);
 		StartCoroutine ("CannonFireEffect");
 	}
 	
@@ -40,7 +40,7 @@ public class CannonFireScript : MonoBehaviour {
 			cannonFireArray [i].gameObject.collider2D.enabled = true;
             SoundEffectsHelper.Instance.BombSound();
 			
-			yield return new WaitForSeconds (0.3f);
+			yield return new WaitForSeconds (Constant.SupportBomFalling);
 			i++;
 		}
 		

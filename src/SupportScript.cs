@@ -20,7 +20,7 @@ public class SupportScript : MonoBehaviour {
 	// Use this for initialization
      
 	void Start () {		
-		Destroy (this.gameObject, 1.7f);
+		Destroy (this.gameObject, Constant.SupportDestroyBomArea);
 		StartCoroutine ("OpenBomberEffect");
 	}
 	
@@ -36,7 +36,7 @@ public class SupportScript : MonoBehaviour {
 			bomEffectList[i].gameObject.collider2D.enabled = true;
 			SoundEffectsHelper.Instance.BombSound();
 
-			yield return new WaitForSeconds(0.3f);
+			yield return new WaitForSeconds(Constant.SupportBomFalling);
 			i++;
 		}
 
