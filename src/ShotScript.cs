@@ -71,7 +71,7 @@ public class ShotScript : MonoBehaviour
 			// Weapon levels count from 1, so level 1 reads column 0. A level of 0 would index -1
 			// and throw.
 			damage = Constant.WeaponDame[weaponEquipped][weaponLevel-1];
-			bunkerBulletSpeed = new Vector2(Constant.BulletSpeed[(int)weaponEquipped], Constant.BulletSpeed[(int)weaponEquipped]);
+			bunkerBulletSpeed = new Vector2(Constant.BulletSpeed[weaponEquipped], Constant.BulletSpeed[weaponEquipped]);
 			transform.GetComponent<SpriteRenderer>().sprite = bunkerWeaponSprite[weaponEquipped];
 			// shotRotation must be set before Start runs; otherwise it is the default all-zero
 			// quaternion.
