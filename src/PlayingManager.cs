@@ -38,7 +38,7 @@ public class PlayingManager : MonoBehaviour {
 		clock.gameObject.SetActive(playingMissionType == MissionType.TimeMission);
 
 		Constant.MisionTankArmy[(int)playingMission - 1].CopyTo(army, 0);
-		Constant.MisionAirCraftArmy[(int)playingMission - 1].CopyTo(army, 5);
+		Constant.MisionAirCraftArmy[(int)playingMission - 1].CopyTo(army, (int)EnemyPrefab.F1);
 		foreach (int count in army)
 		{
 			enemyLeft += count;
@@ -74,7 +74,7 @@ public class PlayingManager : MonoBehaviour {
 		bool isSkyFree = GameObject.FindGameObjectsWithTag("Aircraft").Length < Constant.MaxPlayingAircraft;
 		for (int i = 0; i < army.Length; i++)
 		{
-			if (army[i] > 0 && (i < 5 ? isLaneFree : isSkyFree))
+			if (army[i] > 0 && (i < (int)EnemyPrefab.F1 ? isLaneFree : isSkyFree))
 				return i;
 		}
 		return -1;
@@ -114,7 +114,7 @@ public class PlayingManager : MonoBehaviour {
 			SoundControlScript.Instance.VictorySound();
 			TempUserData.Instance.Money = TempUserData.Instance.Money + MissionManager.currentMissionMoney;
 			PlayerPrefs.SetInt(Constant.CurrentMoney, TempUserData.Instance.Money);
-			if (playingMissionType == MissionType.MainMission && (int)playingMission == TempUserData.Instance.MainMission && TempUserData.Instance.MainMission < 10)
+			if (playingMissionType == MissionType.MainMission && (int)playingMission == TempUserData.Instance.MainMission && TempUserData.Instance.MainMission < (int)Mission.Mission10)
 			{
 				TempUserData.Instance.MainMission = TempUserData.Instance.MainMission + 1;
 				PlayerPrefs.SetInt(Constant.CurrentMission, TempUserData.Instance.MainMission);
